@@ -1,0 +1,9 @@
+using UnityEngine;
+
+public class BlastParticle : MonoBehaviour
+{
+	public void Play ()
+	{
+		GetComponent<ParticleSystem> ().Play ();
+	}
+}

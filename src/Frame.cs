@@ -1,0 +1,6 @@
+using UnityEngine;
+
+public class Frame : MonoBehaviour
+{
+	public Rigidbody2D rigidbody2D;
+}

@@ -1,0 +1,9 @@
+using UnityEngine;
+
+public class SplashParticle : MonoBehaviour
+{
+	public void Play ()
+	{
+		GetComponent<ParticleSystem> ().Play ();
+	}
+}
