@@ -9,7 +9,7 @@ public class Scene
 {
 	public Brick brick;
 	public Rigidbody2D brickBody;
-	public GameObject bullet, leftWall, label;
+	public GameObject bullet, leftWall;
 	public Player player;
 	public ParticleSystem splash, blast;
 	public Rigidbody2D frameBody;
@@ -140,10 +140,10 @@ public class Scene
 		s.brick.colorChange = s.colorChange;
 
 		// The shop: the panel carries the items; the magnet sits at x = 0.
-		s.label = new GameObject ("Label");
-		s.label.AddComponent<Label> ();
-		s.label.AddComponent<Rigidbody2D> ();
-		s.label.SetActive (false);
+		GameObject label = new GameObject ("Label");
+		label.AddComponent<Label> ();
+		label.AddComponent<Rigidbody2D> ();
+		label.SetActive (false);
 		GameObject scrollPanel = new GameObject ("ScrollPanel");
 		scrollPanel.AddComponent<RectTransform> ();
 		s.panel = new GameObject ("Panel");
@@ -157,7 +157,7 @@ public class Scene
 			itemObject.AddComponent<Image> ().sprite = new Sprite { name = "Locked" };
 			itemObject.AddComponent<CircleCollider2D> ();
 			s.items[i] = itemObject.AddComponent<Item> ();
-			s.items[i].Label = s.label;
+			s.items[i].Label = label;
 			s.items[i].PanelRT = panelRT;
 			s.items[i].boughtSprite = new Sprite { name = "Skin" + (i + 1) };
 		}
