@@ -52,6 +52,7 @@ public class AdMob : MonoBehaviour {
 		string adUnitId = "ca-app-pub-3940256099942544/4411468910";
 		#endif
 
+		interstitial.Destroy ();
 		// Initialize an InterstitialAd.
 		interstitial = new InterstitialAd(adUnitId);
 		AdRequest request = new AdRequest.Builder()

@@ -18,10 +18,12 @@ public class Coin : MonoBehaviour
 
 
 	/// <summary>
-	/// The coin is credited at once. The shrink, hide and respawn follow in Update.
+	/// The coin is credited at once and its collider turned off. The shrink, hide and respawn
+	/// follow in Update.
 	/// </summary>
 	public void CoinCollect(){
 		bHide = true;
+		circleCollider2D.enabled = false;
 		coinBank.CoinPlus ();
 		CBP.Play ();
 		audioSourceTotal.CoinAudio ();

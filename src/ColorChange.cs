@@ -79,22 +79,22 @@ public class ColorChange : MonoBehaviour
 			col2.color = new ParticleSystem.MinMaxGradient(grad1);
 
 
-			// Channels move 5 per frame. A target not a multiple of 5 away is straddled, with the
-			// channel alternating between the two nearest steps.
+			// Channels move 5 per frame, stopping at 255. A target not a multiple of 5 away is
+			// straddled, with the channel alternating between the two nearest steps.
 			if (ro > rn) {
 				ro -= 5;
 			}else if (ro < rn) {
-				ro += 5;
+				ro = (byte)Mathf.Min (ro + 5, 255);
 			}
 			if (bo > bn) {
 				bo -= 5;
 			}else if (bo < bn) {
-				bo += 5;
+				bo = (byte)Mathf.Min (bo + 5, 255);
 			}
 			if (go > gn) {
 				go -= 5;
 			}else if (go < gn) {
-				go += 5;
+				go = (byte)Mathf.Min (go + 5, 255);
 			}
 			
 		}else if (nColor != 0) {

@@ -196,6 +196,12 @@ public class GameTests
 		Engine.Step (0.02f);
 		Assert.False (c.bDisco);
 		Assert.InRange (c.nColor, 5, 7);
+
+		// After disco, a channel not a multiple of 5 from 255 settles on 255.
+		c.nColor = 2;
+		for (int i = 0; i < 60; i++)
+			Engine.Step (0.02f);
+		Assert.Equal (255, c.ro);
 	}
 
 	[Fact]

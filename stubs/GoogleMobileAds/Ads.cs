@@ -69,5 +69,10 @@ namespace GoogleMobileAds.Api
 		{
 			Debug.Log ("Ad: interstitial shown");
 		}
+
+		public void Destroy ()
+		{
+			loaded = false;
+		}
 	}
 }

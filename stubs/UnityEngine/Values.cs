@@ -104,6 +104,11 @@ namespace UnityEngine
 		{
 			return (float)System.Math.Round (f);
 		}
+
+		public static int Min (int a, int b)
+		{
+			return a < b ? a : b;
+		}
 	}
 
 	public static class Random
