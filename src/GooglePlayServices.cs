@@ -17,9 +17,6 @@ public class GooglePlayServices : MonoBehaviour {
 	public string[] itemsAchievement;
 	public int i;
 	int u;
-	private static System.Action<bool> kt;
-	private static System.Action<bool> ku;
-	private static System.Action<bool> kv;
 
 	/// <summary>
 	/// Both arrays must have at least five slots set in the inspector, or these writes throw.
@@ -41,7 +38,7 @@ public class GooglePlayServices : MonoBehaviour {
 
 		// Activate must come before Authenticate so that Social calls go to Play Games.
 		PlayGamesPlatform.Activate ();
-		Social.localUser.Authenticate (new System.Action<bool>((bool success)=> {
+		Social.localUser.Authenticate ((bool success)=> {
 			if (success) {
 				// On sign-in, the saved best from PlayerPrefs "ScoreBest" is reported.
 				ScoreBestTooLeaderboard ();
@@ -49,7 +46,7 @@ public class GooglePlayServices : MonoBehaviour {
 			}else{
 				Debug.Log ("Login failed for some reason");
 			}
-		}));
+		});
 
 	}
 
