@@ -63,8 +63,6 @@ public class Brick : MonoBehaviour
 
 					contactPoint = point.point;
 					contactNormal = point.normal;
-					short k = (short)(Mathf.Round(1f+speedC*2.5f));
-					var SPE = splashParticleSystem.emission;
 					// Splash grows with speedC. With speedC 3 the rate is 242 and the start speed
 					// 0.45.
 					splashParticleSystem.emissionRate = 200f + speedC*14;
@@ -72,7 +70,7 @@ public class Brick : MonoBehaviour
 					splashParticleTransform.position = new Vector3 (contactPoint.x,contactPoint.y,0);
 					blastParticleTransform.position = new Vector3 (contactPoint.x,contactPoint.y,0);
 					// The splash points away from the contact surface, opposite the normal.
-					splashParticleTransform.rotation = Quaternion.LookRotation((Vector3)(point.normal*-1.5f));
+					splashParticleTransform.rotation = Quaternion.LookRotation(point.normal*-1.5f);
 								
 					splashParticle.Play ();
 								}

@@ -88,16 +88,11 @@ namespace UnityEngine
 		public bool isPlaying, loop = true;
 		public float emissionRate, startSpeed;
 		public Color startColor;
-		public EmissionModule emission;
 		public ColorOverLifetimeModule colorOverLifetime = new ColorOverLifetimeModule ();
 
 		public void Play ()
 		{
 			isPlaying = true;
-		}
-
-		public struct EmissionModule
-		{
 		}
 
 		public class ColorOverLifetimeModule
