@@ -3,13 +3,13 @@ using UnityEngine;
 public class Bullet : MonoBehaviour
 {
 	Rigidbody2D rigidbody2D;
-	Transform thisTrasform;
+	Transform thisTransform;
  
    
 	void Start ()
 	{
 		rigidbody2D = GetComponent<Rigidbody2D>();
-		thisTrasform = GetComponent<Transform>();
+		thisTransform = GetComponent<Transform>();
 	}
 
 	void Update ()
@@ -17,10 +17,10 @@ public class Bullet : MonoBehaviour
 
 		// && binds tighter than ||. Below -7 a bullet is parked in any state, but above 7 only
 		// while non-kinematic. A parked bullet is shrunk to zero scale.
-		if (thisTrasform.position.y < -7 || thisTrasform.position.y > 7 && rigidbody2D.isKinematic == false) {
-						thisTrasform.localScale = new Vector3(0,0,1);
+		if (thisTransform.position.y < -7 || thisTransform.position.y > 7 && rigidbody2D.isKinematic == false) {
+						thisTransform.localScale = new Vector3(0,0,1);
 				rigidbody2D.isKinematic = true;       
-		} else if (thisTrasform.position.y > 6.1f) {
+		} else if (thisTransform.position.y > 6.1f) {
 			rigidbody2D.AddForce (new Vector2 (0, -550));
 		}
 
