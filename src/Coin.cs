@@ -64,7 +64,7 @@ public class Coin : MonoBehaviour
 
 				StartCoroutine ("WaitSomeSeconds2");
 				kRotate = 1;
-				bHide = false;;
+				bHide = false;
 			}
 		} else if (bShow) {
 			thisTransform.localScale += new Vector3 (0.3f,0.3f,0)* Time.deltaTime;

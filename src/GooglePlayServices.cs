@@ -120,13 +120,13 @@ public class GooglePlayServices : MonoBehaviour {
 	/// </summary>
 	public void LeaderboardShow(){
 		AudioSourceTotal.ButtonAudio ();
-		((GooglePlayGames.PlayGamesPlatform)Social.Active).ShowLeaderboardUI (leaderboard);
+		((PlayGamesPlatform)Social.Active).ShowLeaderboardUI (leaderboard);
 
 		if (Social.localUser.authenticated) {
 
 			Social.ReportScore (PlayerPrefs.GetInt("ScoreBest"), leaderboard, (bool success) => {
 				if (success) {
-					((GooglePlayGames.PlayGamesPlatform)Social.Active).ShowLeaderboardUI (leaderboard);
+					((PlayGamesPlatform)Social.Active).ShowLeaderboardUI (leaderboard);
 				} else {
 				}
 			});
