@@ -36,7 +36,6 @@ public class Coin : MonoBehaviour
 	}
 	IEnumerator WaitSomeSeconds2() {
 		PS.loop = false;
-		circleCollider2D.enabled = false;
 		// The integer overload excludes the max, so the wait is 0 to 5 whole seconds.
 		yield return new WaitForSeconds(Random.Range(0, 6));
 		PS.loop = true;
